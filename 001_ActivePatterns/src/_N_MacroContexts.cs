@@ -1,0 +1,16 @@
+/// <summary>
+/// The number passed in is 1-based, so 1 maps to slot 0 of serialized and contexts. A new manager
+/// drops every cached environment before one is built again for it.
+/// </summary>
+internal static class  _N_MacroContexts
+  { static readonly string[]  serialized = {"Nemerle.ActivePatterns&#Nemerle#Nemerle.ActivePatterns#Nemerle.Collections#Nemerle.Compiler#Nemerle.Compiler.Parsetree#Nemerle.Core#Nemerle.Core.ValueOptionStatic#Nemerle.Core.option#Nemerle.Text#Nemerle.Utility#System#System.Collections.Generic#System.Linq&&"}   ; static readonly Nemerle.Compiler.GlobalEnv[]  contexts = new Nemerle.Compiler.GlobalEnv[1] ; static  Nemerle.Compiler.ManagerClass  last_manager  ;         internal static Nemerle.Compiler.GlobalEnv Get(int  no ,  Nemerle.Compiler.ManagerClass  from_manager) { if ((from_manager) != ( last_manager)) {Clear(); last_manager = from_manager;} if ( contexts[no - 1] == null) {contexts[no - 1] = new Nemerle.Compiler.GlobalEnv ( serialized[no - 1] , from_manager );} return  contexts[no - 1]  ; }
+
+      static void Clear() { int jj = 0; while ( jj < contexts.Length ){contexts[jj] = null;jj = jj + 1;} last_manager = null; }
+
+    /// <summary>
+    /// Clearing on each manager init keeps an environment built for an earlier session from being
+    /// reused.
+    /// </summary>
+    static _N_MacroContexts()
+      { Nemerle.Compiler.ManagerClass.OnInit += Clear; }
+  } /* End of class _N_MacroContexts. */
