@@ -51,6 +51,13 @@ namespace MacroHost
       return macro.GetType ().GetMethod ("Run", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null;
     }
 
+    /// <summary>The phases of an attribute macro, registered as `name:target:phase', in phase order.</summary>
+    public List<IMacro> AttributeMacros (string name)
+    {
+      return macros.Values.Where (m => m.GetName ().StartsWith (name + ":", StringComparison.Ordinal))
+        .OrderBy (m => m.Usage.Phase).ToList ();
+    }
+
     /// <summary>A macro by its name, or by namespace and name.</summary>
     public IMacro Find (string name)
     {

@@ -28,7 +28,8 @@ namespace MacroHost
         return 0;
       }
       IMacro found = registry.Find (args[0]);
-      if (found == null)
+      List<IMacro> phases = registry.AttributeMacros (args[0]);
+      if (found == null && phases.Count == 0)
       {
         output.WriteLine ("unknown macro `" + args[0] + "'");
         return 1;
@@ -37,6 +38,20 @@ namespace MacroHost
       var manager = new ManagerClass ();
       try
       {
+        if (found == null)
+        {
+          // An attribute macro: the arguments are the program's classes, which the macro's
+          // phases transform in turn.
+          NamespaceNode program = manager.NameTree.NamespaceTree;
+          for (int i = 1; i < args.Length; i++)
+            program.Define (DeclReader.ParseClass (args[i]));
+          var typer = new Typer (manager);
+          foreach (IMacro macro in phases)
+            RunAttributeMacro (macro, typer);
+          foreach (TypeBuilder tb in program.GetTypeBuilders (true))
+            output.WriteLine (tb);
+          return 0;
+        }
         var exprs = new List<PExpr> ();
         for (int i = 1; i < args.Length; i++)
           exprs.Add (PExprReader.ParseExpr (args[i]));
@@ -55,6 +70,13 @@ namespace MacroHost
         output.WriteLine ("cannot read the arguments: " + e.Message);
         return 1;
       }
+    }
+
+    /// <summary>Calls a macro of one phase where its target is used.</summary>
+    static void RunAttributeMacro (IMacro macro, Typer typer)
+    {
+      if (macro.Usage.Target.Equals (AttributeTargets.Assembly))
+        macro.Run (typer, macro.CallTransform (Nemerle.Core.list<PExpr>.Nil._N_constant_object));
     }
 
     /// <summary>Namespace and name, phase and target, keywords, syntax and location.</summary>

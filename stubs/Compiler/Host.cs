@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using Nemerle.Compiler.Parsetree;
+using Nemerle.Core;
 
 namespace Nemerle.Compiler
 {
@@ -74,7 +75,7 @@ namespace Nemerle.Compiler
   {
   }
 
-  public class ManagerClass
+  public partial class ManagerClass
   {
     int last_id;
 
@@ -111,7 +112,7 @@ namespace Nemerle.Compiler
     }
   }
 
-  public class Typer
+  public partial class Typer
   {
     public readonly ManagerClass Manager;
 
@@ -127,6 +128,12 @@ namespace Nemerle.Compiler
     public static T QuotationChoose<T> (T value)
     {
       return value;
+    }
+
+    /// <summary>Splices a list into a quotation as it is.</summary>
+    public static list<T> QuotationChoose<T> (list<T> values)
+    {
+      return values;
     }
 
     /// <summary>A name no program can hold, for what an expansion introduces.</summary>

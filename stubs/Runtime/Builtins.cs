@@ -127,3 +127,33 @@ namespace Nemerle.Internal
     }
   }
 }
+
+namespace Nemerle.Collections
+{
+  /// <summary>A mutable doubly linked list, filled from a list.</summary>
+  public class LinkedList<T> : IEnumerable<T>
+  {
+    readonly System.Collections.Generic.LinkedList<T> items;
+
+    public LinkedList (list<T> from)
+    {
+      items = new System.Collections.Generic.LinkedList<T> (from);
+    }
+
+    /// <summary>Takes out the first item equal to the one given, if there is one.</summary>
+    public void Remove (T item)
+    {
+      items.Remove (item);
+    }
+
+    public IEnumerator<T> GetEnumerator ()
+    {
+      return items.GetEnumerator ();
+    }
+
+    System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator ()
+    {
+      return GetEnumerator ();
+    }
+  }
+}

@@ -65,6 +65,19 @@ namespace Nemerle.Core
     {
       return "[" + ToString (", ") + "]";
     }
+
+    public override bool Equals (object other)
+    {
+      return other is list<T> l && System.Linq.Enumerable.SequenceEqual (this, l);
+    }
+
+    public override int GetHashCode ()
+    {
+      int hash = 17;
+      foreach (T x in this)
+        hash = hash * 31 + (x == null ? 0 : x.GetHashCode ());
+      return hash;
+    }
   }
 
   public abstract class option<T>
