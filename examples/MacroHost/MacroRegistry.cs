@@ -51,12 +51,13 @@ namespace MacroHost
       return macro.GetType ().GetMethod ("Run", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null;
     }
 
-    /// <summary>A macro by its name, or by namespace and name.</summary>
+    /// <summary>A macro by its name, or by namespace and name, or else by one of its keywords.</summary>
     public IMacro Find (string name)
     {
       if (macros.TryGetValue (name, out IMacro macro))
         return macro;
-      return macros.Values.FirstOrDefault (m => m.GetName () == name);
+      return macros.Values.FirstOrDefault (m => m.GetName () == name)
+        ?? macros.Values.FirstOrDefault (m => m.Keywords.Contains (name));
     }
   }
 }
