@@ -1,7 +1,7 @@
 namespace Nemerle.Statechart {
 [Nemerle.Internal.MacroInfoAttribute("=.", true, new string[] { "first", "second" }, new string[] { "PExpr", "PExpr" }, new string[] { "", "" }, new bool[] { false, false }, "first \"=.\" second")]
 public sealed class _N_operator1617874543_3926Macro : Nemerle.Compiler.IMacro {
-  private static Nemerle.Internal.MacroUsageAttribute my_usage;
+  private static Nemerle.MacroUsageAttribute my_usage;
   private static readonly Nemerle.Core.list<string> keywords;
   public _N_operator1617874543_3926Macro() {}
   // Caches the MacroUsageAttribute found on this class; if several are present the last one wins,
@@ -16,8 +16,8 @@ public sealed class _N_operator1617874543_3926Macro : Nemerle.Compiler.IMacro {
       }
       else {
         o = attributes[i];
-        if (typeof (Nemerle.Internal.MacroUsageAttribute).IsInstanceOfType(o)) {
-          _N_operator1617874543_3926Macro.my_usage = ((Nemerle.Internal.MacroUsageAttribute) o);
+        if (typeof (Nemerle.MacroUsageAttribute).IsInstanceOfType(o)) {
+          _N_operator1617874543_3926Macro.my_usage = ((Nemerle.MacroUsageAttribute) o);
         }
         i = checked(i + 1);
         continue;
@@ -54,7 +54,7 @@ public sealed class _N_operator1617874543_3926Macro : Nemerle.Compiler.IMacro {
   public string GetNamespace() {
     return "Nemerle.Statechart";
   }
-  public Nemerle.Internal.MacroUsageAttribute Usage {get {
+  public Nemerle.MacroUsageAttribute Usage {get {
     return _N_operator1617874543_3926Macro.my_usage;
   }
   }
@@ -142,7 +142,7 @@ public sealed class _N_operator1617874543_3926Macro : Nemerle.Compiler.IMacro {
 }
 [Nemerle.Internal.MacroInfoAttribute("%??", true, new string[] { "first", "second" }, new string[] { "PExpr", "PExpr" }, new string[] { "", "" }, new bool[] { false, false }, "first \"%??\" second")]
 public sealed class _N_operator_654988927_3928Macro : Nemerle.Compiler.IMacro {
-  private static Nemerle.Internal.MacroUsageAttribute my_usage;
+  private static Nemerle.MacroUsageAttribute my_usage;
   private static readonly Nemerle.Core.list<string> keywords;
   public _N_operator_654988927_3928Macro() {}
   // Caches the MacroUsageAttribute found on this class; if several are present the last one wins,
@@ -157,8 +157,8 @@ public sealed class _N_operator_654988927_3928Macro : Nemerle.Compiler.IMacro {
       }
       else {
         o = attributes[i];
-        if (typeof (Nemerle.Internal.MacroUsageAttribute).IsInstanceOfType(o)) {
-          _N_operator_654988927_3928Macro.my_usage = ((Nemerle.Internal.MacroUsageAttribute) o);
+        if (typeof (Nemerle.MacroUsageAttribute).IsInstanceOfType(o)) {
+          _N_operator_654988927_3928Macro.my_usage = ((Nemerle.MacroUsageAttribute) o);
         }
         i = checked(i + 1);
         continue;
@@ -194,7 +194,7 @@ public sealed class _N_operator_654988927_3928Macro : Nemerle.Compiler.IMacro {
   public string GetNamespace() {
     return "Nemerle.Statechart";
   }
-  public Nemerle.Internal.MacroUsageAttribute Usage {get {
+  public Nemerle.MacroUsageAttribute Usage {get {
     return _N_operator_654988927_3928Macro.my_usage;
   }
   }
@@ -275,7 +275,7 @@ public sealed class _N_operator_654988927_3928Macro : Nemerle.Compiler.IMacro {
 }
 [Nemerle.Internal.MacroInfoAttribute("obj_assign", true, new string[] { "obj", "expr" }, new string[] { "PExpr", "PExpr" }, new string[] { "", "" }, new bool[] { false, false }, "\"obj_assign\" \"(\" obj \")\" expr")]
 public sealed class obj_assignMacro : Nemerle.Compiler.IMacro {
-  private static Nemerle.Internal.MacroUsageAttribute my_usage;
+  private static Nemerle.MacroUsageAttribute my_usage;
   private static readonly Nemerle.Core.list<string> keywords;
   public obj_assignMacro() {}
   // Caches the MacroUsageAttribute found on this class; if several are present the last one wins,
@@ -290,8 +290,8 @@ public sealed class obj_assignMacro : Nemerle.Compiler.IMacro {
       }
       else {
         o = attributes[i];
-        if (typeof (Nemerle.Internal.MacroUsageAttribute).IsInstanceOfType(o)) {
-          obj_assignMacro.my_usage = ((Nemerle.Internal.MacroUsageAttribute) o);
+        if (typeof (Nemerle.MacroUsageAttribute).IsInstanceOfType(o)) {
+          obj_assignMacro.my_usage = ((Nemerle.MacroUsageAttribute) o);
         }
         i = checked(i + 1);
         continue;
@@ -329,7 +329,7 @@ public sealed class obj_assignMacro : Nemerle.Compiler.IMacro {
   public string GetNamespace() {
     return "Nemerle.Statechart";
   }
-  public Nemerle.Internal.MacroUsageAttribute Usage {get {
+  public Nemerle.MacroUsageAttribute Usage {get {
     return obj_assignMacro.my_usage;
   }
   }

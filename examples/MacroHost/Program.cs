@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Nemerle.Collections;
 using Nemerle.Compiler;
 using Nemerle.Compiler.Parsetree;
+using Nemerle.Core;
 
 namespace MacroHost
 {
@@ -72,11 +74,30 @@ namespace MacroHost
       }
     }
 
-    /// <summary>Calls a macro of one phase where its target is used.</summary>
+    /// <summary>
+    /// Calls a macro of one phase where its target is used: once for the assembly, or on each
+    /// property that carries the macro as an attribute, with the attribute's arguments.
+    /// </summary>
     static void RunAttributeMacro (IMacro macro, Typer typer)
     {
       if (macro.Usage.Target.Equals (AttributeTargets.Assembly))
-        macro.Run (typer, macro.CallTransform (Nemerle.Core.list<PExpr>.Nil._N_constant_object));
+        macro.Run (typer, macro.CallTransform (list<PExpr>.Nil._N_constant_object));
+      if (!macro.Usage.Target.Equals (AttributeTargets.Property))
+        return;
+      string name = macro.GetName ().Split (':')[0];
+      foreach (TypeBuilder tb in typer.Manager.NameTree.NamespaceTree.GetTypeBuilders (false))
+        foreach (var property in tb.AstParts.SelectMany (p => p.GetMembers ()).OfType<ClassMember.Property> ().ToList ())
+          foreach (PExpr attribute in property.GetCustomAttributes ())
+          {
+            var call = attribute as PExpr.Call;
+            if ((call == null ? attribute : call.func).ToString () != name)
+              continue;
+            SyntaxElement member = macro.Usage.Phase == Nemerle.MacroPhase.WithTypedMembers
+              ? new SyntaxElement.PropertyBuilder (new PropertyBuilder (tb, property))
+              : new SyntaxElement.ClassMember (property);
+            var args = macro.CallTransform (call == null ? list<PExpr>.Nil._N_constant_object : call.parms);
+            macro.Run (typer, new list<SyntaxElement>.Cons (new SyntaxElement.TypeBuilder (tb), new list<SyntaxElement>.Cons (member, args)));
+          }
     }
 
     /// <summary>Namespace and name, phase and target, keywords, syntax and location.</summary>

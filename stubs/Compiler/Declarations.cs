@@ -20,7 +20,8 @@ namespace Nemerle.Compiler
     Override = 0x0080,
     Sealed = 0x0100,
     Static = 0x0200,
-    Partial = 0x0400
+    Partial = 0x0400,
+    Mutable = 0x0800
   }
 }
 
