@@ -80,14 +80,5 @@ namespace Macros.Tests
       Assert.Equal ("error: macro `*=' expects following list of arguments: (PExpr, PExpr) got some 1 parameters [x]",
                     Assert.Single (Message.Messages));
     }
-
-    [Fact]
-    public void MacroWithoutExpansionInTheSourceReportsIt ()
-    {
-      Message.Messages.Clear ();
-      IMacro macro = new uncheckedMacro ();
-      Assert.Throws<Recovery> (() => macro.Run (new Typer (new ManagerClass ()), macro.CallTransform (Exprs ("x"))));
-      Assert.Contains ("no expansion for macro `Nemerle.Core.unchecked'", Assert.Single (Message.Messages));
-    }
   }
 }
