@@ -105,7 +105,7 @@ namespace MacroHost
     {
       Nemerle.MacroUsageAttribute usage = macro.Usage;
       object grammar = macro.SyntaxExtension ().Field0;
-      return macro.GetNamespace () + "." + macro.GetName ()
+      return (macro.GetNamespace () == "" ? "" : macro.GetNamespace () + ".") + macro.GetName ()
         + "  phase: " + (usage == null ? "-" : usage.Phase.ToString ())
         + "  target: " + (usage == null ? "-" : usage.Target.ToString ())
         + "  keywords: " + macro.Keywords

@@ -58,11 +58,6 @@ namespace Nemerle.Compiler
       Messages.Add ((loc.FileIndex == 0 ? "" : loc + ": ") + "error: " + msg);
     }
 
-    public static void Error (string msg)
-    {
-      Error (Location.Default, msg);
-    }
-
     public static T FatalError<T> (string msg)
     {
       Error (Location.Default, msg);

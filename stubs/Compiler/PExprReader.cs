@@ -57,11 +57,6 @@ namespace Nemerle.Compiler.Parsetree
 
     protected string Peek { get { return pos < tokens.Count ? tokens[pos] : null; } }
 
-    protected string PeekAt (int ahead)
-    {
-      return pos + ahead < tokens.Count ? tokens[pos + ahead] : null;
-    }
-
     protected string Next ()
     {
       string token = Peek ?? throw Error ("unexpected end");
