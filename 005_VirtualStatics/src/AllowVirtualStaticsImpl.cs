@@ -26,7 +26,7 @@ internal static class AllowVirtualStaticsImpl
     public static void DoTransformBeforeInheritance(Typer typer)
     {
         var types = typer.Manager.NameTree.NamespaceTree.GetTypeBuilders(false).Where(
-            t => !t.IsInterface);
+            t => !t.IsInterface && t.Ast is TopDeclaration.Class);
         foreach (var tb in types)
         {
             var ast = (TopDeclaration.Class)tb.Ast;
