@@ -76,11 +76,11 @@ namespace Nemerle.Statechart
                 {
                     if (index < text.Length && text[index] == ';')
                         break;
-                    int next = __GENERATED_PEG__RULE__fully_qualified__(index, text, ref name);
-                    if (next >= 0)
-                        next = __GENERATED_PEG__RULE__delimiter__(next, text);
+                    int next = __GENERATED_PEG__RULE__delimiter__(index, text);
                     if (next >= 0)
                         next = __GENERATED_PEG__RULE__s__(next, text);
+                    if (next >= 0)
+                        next = __GENERATED_PEG__RULE__fully_qualified__(next, text, ref name);
                     if (next < 0)
                         break;
                     others.Add(name);
