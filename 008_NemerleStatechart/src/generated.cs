@@ -10,9 +10,8 @@ public sealed class _N_operator1617874543_3926Macro : Nemerle.Compiler.IMacro {
     int i = 0;
     object o;
     object[] attributes = ((typeof (_N_operator1617874543_3926Macro)).GetCustomAttributes(false));
-    i = 0;
     while (true) {
-      if (!(i < ((System.Array) attributes).Length)) {
+      if (!(i < attributes.Length)) {
       }
       else {
         o = attributes[i];
@@ -151,9 +150,8 @@ public sealed class _N_operator_654988927_3928Macro : Nemerle.Compiler.IMacro {
     int i = 0;
     object o;
     object[] attributes = ((typeof (_N_operator_654988927_3928Macro)).GetCustomAttributes(false));
-    i = 0;
     while (true) {
-      if (!(i < ((System.Array) attributes).Length)) {
+      if (!(i < attributes.Length)) {
       }
       else {
         o = attributes[i];
@@ -284,9 +282,8 @@ public sealed class obj_assignMacro : Nemerle.Compiler.IMacro {
     int i = 0;
     object o;
     object[] attributes = ((typeof (obj_assignMacro)).GetCustomAttributes(false));
-    i = 0;
     while (true) {
-      if (!(i < ((System.Array) attributes).Length)) {
+      if (!(i < attributes.Length)) {
       }
       else {
         o = attributes[i];

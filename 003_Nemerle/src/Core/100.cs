@@ -120,11 +120,8 @@ namespace Nemerle.Core {
         global::Nemerle.Compiler.GrammarElement, global::Nemerle.Builtins.Function<
         global::Nemerle.Core.list<
         global::Nemerle.Compiler.Parsetree.SyntaxElement>, global::Nemerle.Core.list<
-        global::Nemerle.Compiler.Parsetree.SyntaxElement>>>((global::Nemerle.Compiler.GrammarElement) null, 
-        (global::Nemerle.Builtins.Function<
-        global::Nemerle.Core.list<
-        global::Nemerle.Compiler.Parsetree.SyntaxElement>, global::Nemerle.Core.list<
-        global::Nemerle.Compiler.Parsetree.SyntaxElement>>) (object) new global::Nemerle.Utility.Identity<
+        global::Nemerle.Compiler.Parsetree.SyntaxElement>>>(null, 
+        new global::Nemerle.Utility.Identity<
         global::Nemerle.Core.list<
         global::Nemerle.Compiler.Parsetree.SyntaxElement>, global::Nemerle.Core.list<
         global::Nemerle.Compiler.Parsetree.SyntaxElement>>());
@@ -259,11 +256,8 @@ namespace Nemerle.Core {
         global::Nemerle.Compiler.GrammarElement, global::Nemerle.Builtins.Function<
         global::Nemerle.Core.list<
         global::Nemerle.Compiler.Parsetree.SyntaxElement>, global::Nemerle.Core.list<
-        global::Nemerle.Compiler.Parsetree.SyntaxElement>>>((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Keyword((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Operator((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Expression((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Operator((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Expression((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Keyword((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Expression((global::Nemerle.Compiler.GrammarElement) null), @"else")), @")")), @"("), @"while"), 
-        (global::Nemerle.Builtins.Function<
-        global::Nemerle.Core.list<
-        global::Nemerle.Compiler.Parsetree.SyntaxElement>, global::Nemerle.Core.list<
-        global::Nemerle.Compiler.Parsetree.SyntaxElement>>) (object) new global::Nemerle.Utility.Identity<
+        global::Nemerle.Compiler.Parsetree.SyntaxElement>>>(new global::Nemerle.Compiler.GrammarElement.Keyword(new global::Nemerle.Compiler.GrammarElement.Operator(new global::Nemerle.Compiler.GrammarElement.Expression(new global::Nemerle.Compiler.GrammarElement.Operator(new global::Nemerle.Compiler.GrammarElement.Expression(new global::Nemerle.Compiler.GrammarElement.Keyword(new global::Nemerle.Compiler.GrammarElement.Expression(null), @"else")), @")")), @"("), @"while"), 
+        new global::Nemerle.Utility.Identity<
         global::Nemerle.Core.list<
         global::Nemerle.Compiler.Parsetree.SyntaxElement>, global::Nemerle.Core.list<
         global::Nemerle.Compiler.Parsetree.SyntaxElement>>());
@@ -413,14 +407,11 @@ namespace Nemerle.Core {
         global::Nemerle.Compiler.GrammarElement, global::Nemerle.Builtins.Function<
         global::Nemerle.Core.list<
         global::Nemerle.Compiler.Parsetree.SyntaxElement>, global::Nemerle.Core.list<
-        global::Nemerle.Compiler.Parsetree.SyntaxElement>>>((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Keyword((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Operator((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Optional((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Operator((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Optional((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Operator((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Optional((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Operator((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Expression((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Keyword((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Expression((global::Nemerle.Compiler.GrammarElement) null), @"else")), @")"), 
-        (global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Expression((global::Nemerle.Compiler.GrammarElement) null)), @";"), 
-        (global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Expression((global::Nemerle.Compiler.GrammarElement) null)), @";"), 
-        (global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Expression((global::Nemerle.Compiler.GrammarElement) null)), @"("), @"for"), 
-        (global::Nemerle.Builtins.Function<
-        global::Nemerle.Core.list<
-        global::Nemerle.Compiler.Parsetree.SyntaxElement>, global::Nemerle.Core.list<
-        global::Nemerle.Compiler.Parsetree.SyntaxElement>>) (object) new global::Nemerle.Utility.Identity<
+        global::Nemerle.Compiler.Parsetree.SyntaxElement>>>(new global::Nemerle.Compiler.GrammarElement.Keyword(new global::Nemerle.Compiler.GrammarElement.Operator(new global::Nemerle.Compiler.GrammarElement.Optional(new global::Nemerle.Compiler.GrammarElement.Operator(new global::Nemerle.Compiler.GrammarElement.Optional(new global::Nemerle.Compiler.GrammarElement.Operator(new global::Nemerle.Compiler.GrammarElement.Optional(new global::Nemerle.Compiler.GrammarElement.Operator(new global::Nemerle.Compiler.GrammarElement.Expression(new global::Nemerle.Compiler.GrammarElement.Keyword(new global::Nemerle.Compiler.GrammarElement.Expression(null), @"else")), @")"), 
+        new global::Nemerle.Compiler.GrammarElement.Expression(null)), @";"), 
+        new global::Nemerle.Compiler.GrammarElement.Expression(null)), @";"), 
+        new global::Nemerle.Compiler.GrammarElement.Expression(null)), @"("), @"for"), 
+        new global::Nemerle.Utility.Identity<
         global::Nemerle.Core.list<
         global::Nemerle.Compiler.Parsetree.SyntaxElement>, global::Nemerle.Core.list<
         global::Nemerle.Compiler.Parsetree.SyntaxElement>>());
@@ -552,11 +543,8 @@ namespace Nemerle.Core {
         global::Nemerle.Compiler.GrammarElement, global::Nemerle.Builtins.Function<
         global::Nemerle.Core.list<
         global::Nemerle.Compiler.Parsetree.SyntaxElement>, global::Nemerle.Core.list<
-        global::Nemerle.Compiler.Parsetree.SyntaxElement>>>((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Keyword((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Operator((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Expression((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Operator((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Expression((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Keyword((global::Nemerle.Compiler.GrammarElement) new global::Nemerle.Compiler.GrammarElement.Expression((global::Nemerle.Compiler.GrammarElement) null), @"else")), @")")), @"("), @"foreach"), 
-        (global::Nemerle.Builtins.Function<
-        global::Nemerle.Core.list<
-        global::Nemerle.Compiler.Parsetree.SyntaxElement>, global::Nemerle.Core.list<
-        global::Nemerle.Compiler.Parsetree.SyntaxElement>>) (object) new global::Nemerle.Utility.Identity<
+        global::Nemerle.Compiler.Parsetree.SyntaxElement>>>(new global::Nemerle.Compiler.GrammarElement.Keyword(new global::Nemerle.Compiler.GrammarElement.Operator(new global::Nemerle.Compiler.GrammarElement.Expression(new global::Nemerle.Compiler.GrammarElement.Operator(new global::Nemerle.Compiler.GrammarElement.Expression(new global::Nemerle.Compiler.GrammarElement.Keyword(new global::Nemerle.Compiler.GrammarElement.Expression(null), @"else")), @")")), @"("), @"foreach"), 
+        new global::Nemerle.Utility.Identity<
         global::Nemerle.Core.list<
         global::Nemerle.Compiler.Parsetree.SyntaxElement>, global::Nemerle.Core.list<
         global::Nemerle.Compiler.Parsetree.SyntaxElement>>());

@@ -113,7 +113,7 @@ namespace Nemerle.Compiler.SolverMacros
             // the elements through unchanged.
             return new Tuple<GrammarElement, Function<list<SyntaxElement>, list<SyntaxElement>>>(
                 null,
-                (Function<list<SyntaxElement>, list<SyntaxElement>>)(object)new Identity<list<SyntaxElement>, list<SyntaxElement>>());
+                new Identity<list<SyntaxElement>, list<SyntaxElement>>());
         }
     }
 
@@ -212,7 +212,7 @@ namespace Nemerle.Compiler.SolverMacros
         {
             return new Tuple<GrammarElement, Function<list<SyntaxElement>, list<SyntaxElement>>>(
                 null,
-                (Function<list<SyntaxElement>, list<SyntaxElement>>)(object)new Identity<list<SyntaxElement>, list<SyntaxElement>>());
+                new Identity<list<SyntaxElement>, list<SyntaxElement>>());
         }
     }
 }
